@@ -306,7 +306,7 @@ namespace Ixlelin.Framework.Util
     {
         public static string DbName()
         {
-            return ConfigurationManager.AppSettings["DbName"] ?? "IXLELIN";
+            return (HttpRuntime.AppDomainAppId != null ? ConfigurationManager.AppSettings["DbName"] : null) ?? "IXLELIN";
         }
 
         public static string XRequest(string name)

@@ -74,7 +74,8 @@ namespace Dot.StreamObject
 
         public StreamContext(string DbName)
         {
-            ConnectionStringSettings oSetting = ConfigurationManager.ConnectionStrings[DbName ?? ""];
+            // Web.config names the connection in the program; elsewhere (the tests) IXLELIN_CONNECTION does.
+            ConnectionStringSettings oSetting = System.Web.HttpRuntime.AppDomainAppId != null ? ConfigurationManager.ConnectionStrings[DbName ?? ""] : null;
             _Connection = oSetting != null ? oSetting.ConnectionString : Environment.GetEnvironmentVariable("IXLELIN_CONNECTION");
         }
 
