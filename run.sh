@@ -47,6 +47,7 @@ http {
 }
 CONF
   trap 'kill $(jobs -p) 2>/dev/null' EXIT
+  trap 'exit 130' INT TERM
   fastcgi-mono-server4 /applications=/:"$web" /socket=tcp:127.0.0.1:9000 &
   nginx -c "$web/nginx.conf" -g 'daemon off;' &
   echo "Serving http://127.0.0.1:8080/UID02113B.aspx?ZZLiveBlock=DEMO (Ctrl-C stops)"
