@@ -133,9 +133,13 @@ namespace UID02113B.Tests
         }
 
         [Fact]
-        public void AddNew_WritesNothing_ForADuplicateOrAnUnknownItem()
+        public void AddNew_WritesNothing_ForADuplicateOrAMissingOrUnknownField()
         {
             Assert.Equal(new[] { "ITEM_NO DataExist" }, Codes(_Logic.AddNew(Entity("V001", "A100"))));
+            Assert.Equal(new[] { "VEN_CODE DataMiss", "ITEM_NO DataMiss" }, Codes(_Logic.AddNew(Entity("", ""))));
+            UID02113BE oEntity = Entity("V999", "C300");
+            oEntity.UOM_CODE = "XX";
+            Assert.Equal(new[] { "VEN_CODE DataNotFd", "UOM_CODE DataNotFd" }, Codes(_Logic.AddNew(oEntity)));
             Assert.Equal(new[] { "ITEM_NO DataNotFd", "ITEM_NO DataNotFd" }, Codes(_Logic.AddNew(Entity("V001", "Z999"))));
             _Logic.Trans.Commit();
             Assert.Equal(3L, Sql("SELECT count(*) FROM VENITEM"));

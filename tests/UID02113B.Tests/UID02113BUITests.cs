@@ -107,8 +107,9 @@ namespace UID02113B.Tests
         [Fact]
         public void AddThenSave_WritesTheItem_AndShowsItsNames()
         {
+            Sql("INSERT INTO ZZDEFAULT VALUES ('UID02113B', 'VEN_RMKS', 'New item')");
             string html = Click(Open(), "Add");
-            Assert.Equal("ADDNEW", Field(html, "ZZVIEW_STATUS_CODE"));
+            Assert.Equal(new[] { "ADDNEW", "New item" }, new[] { Field(html, "ZZVIEW_STATUS_CODE"), Field(html, "Txt_VENITEM_VEN_RMKS") });
             Assert.DoesNotMatch("name=\"Txt_VENITEM_ITEM_NO\"[^>]*readonly", html);
             html = Click(html, "Save", "Txt_VENITEM_ITEM_NO=C300&Txt_VENITEM_VEN_ITEM_NO=AC-G1");
             Assert.Equal("", Exceptions(html));
