@@ -75,7 +75,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02113BV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "ITEM_NO";
                     _UID02113BV.ZZPanels["UID02113B", "lookup"] = _UID02113BV.ZZLookup;
-                    _UID02113BV.ZZPanels["UID02113B", "column"] = _UID02113BV.ZZLookup;
+                    _UID02113BV.ZZPanels["UID02113B", "column"] = _UID02113BV.ZZWebOption;
                 }
             }
             else if (cDefined_Code == "PICKUP")
@@ -241,13 +241,15 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception exp)
             {
+                _UID02113BV.Exceptions.Add(new LogisticException("UID02113B", "Exception", exp.Message));
                 ZZTrace.Error(ZFILE_NAME, exp);
                 try
                 {
                     base.Trans.RollBack();
                 }
-                catch (Exception)
+                catch (Exception exp1)
                 {
+                    ZZTrace.Error(ZFILE_NAME, exp1);
                 }
             }
             finally

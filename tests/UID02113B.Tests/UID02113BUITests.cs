@@ -94,6 +94,9 @@ namespace UID02113B.Tests
             Assert.Contains("<option value=\"VENITEM.VEN_ITEM_NO\">Vendor item no.</option>", html);
             Assert.Equal("A100", Field(Click(html, "Lookup", "Txt_Quick_Text=washer&Txt_Quick_Field=VENITEM.VEN_ITEM_NO"), "Txt_VENITEM_ITEM_NO"));
             Assert.Equal("B200", Field(Click(html, "Lookup", "Txt_Quick_Text=w8&Txt_Quick_Field=VENITEM.VEN_ITEM_NO"), "Txt_VENITEM_ITEM_NO"));
+            // Posted without a column, the lookup is by item number, and the tab comes back to it.
+            html = Page("ZZLiveBlock=DEMO&UID02113A.XVEN_CODE=V001&ZZEventArgs=RETRIEVE:LOOKUP&Txt_Quick_Text=B200");
+            Assert.Equal("B200", Field(Click(html, "First", "ZZEventArgs=RETRIEVE:ACTIVETAB"), "Txt_VENITEM_ITEM_NO"));
         }
 
         [Fact]

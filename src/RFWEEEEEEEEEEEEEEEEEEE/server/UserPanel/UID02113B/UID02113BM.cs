@@ -638,6 +638,7 @@ break;
 }
     
 
+	    _DataPermission.TABLE_NAME = "VENITEM";
 	    _DataPermission.AccessCondition(objCondition);
 
 		if (!Util.IsNullOrEmpty(_Entity.VEN_CODE))
@@ -997,6 +998,7 @@ if(_Entity.ITEM_NO == "")
             objCondition.Equals("VEN_CODE",_Entity.VEN_CODE);
 objCondition.Equals("ITEM_NO",_Entity.ITEM_NO);
             
+            _DataPermission.TABLE_NAME = "VENITEM";
             _DataPermission.UpdateCondition(objCondition);
 
 
@@ -1159,6 +1161,7 @@ else if(_Entity.ITEM_NO == "")
             objCondition.Equals("VEN_CODE",_Entity.VEN_CODE);
 objCondition.Equals("ITEM_NO",_Entity.ITEM_NO);
             
+            _DataPermission.TABLE_NAME = "VENITEM";
             _DataPermission.DeleteCondition(objCondition);
             
         EntityObject vENITEMEntity = base.Trans.RetrieveEntity(objRetrieveEntity);
