@@ -423,10 +423,9 @@ namespace Ixlelin.UserPanel
             //設定欄位值
             Wxf oWxf = new Wxf();
             oWxf.XDeclareStart();
-            foreach (AttributeMapping oRow in _objZZQLite.AttributeMappings)
+            foreach (AttributeMapping oColumn in _objZZQLite.AttributeMappings)
             {
-                AttributeMapping oColuAttributeMappingmn = (AttributeMapping)oRow;
-                oWxf.XDeclare(oColuAttributeMappingmn);
+                oWxf.XDeclare(oColumn);
             }
             oWxf.XDeclareFinal();
             
@@ -440,9 +439,8 @@ namespace Ixlelin.UserPanel
                 oWxf.AddNew();
                 
                 int i = 0;
-                foreach (AttributeMapping oRow in _objZZQLite.AttributeMappings)
+                foreach (AttributeMapping oColumn in _objZZQLite.AttributeMappings)
                 {
-                    AttributeMapping oColumn = (AttributeMapping)oRow;
                     Object objVALU = cQueryRows[i];
                     oWxf[oColumn.Name] = objVALU;
                     
