@@ -589,35 +589,35 @@ namespace Ixlelin.UserPanel{
 			oXForm.AddObject(objVENITEM_VEN_RMKS);
 			_ZZCDF.Process();
 			foreach(VContexts objVContexts in _ZZCDF.ZZCDFS){
-				AComponent objWebTextBox;        
+				AComponent objAComponent;        
 	  			if(objVContexts.getValue("CDF_TP_CODE") == "D"){
-					objWebTextBox = new WebDateBox();
+					objAComponent = new WebDateBox();
 			      }else if(objVContexts.getValue("CDF_TP_CODE") == "L"){
-					objWebTextBox = new WebCheckBox();
+					objAComponent = new WebCheckBox();
 			      }else if(objVContexts.getValue("CDF_TP_CODE") == "N"){
-					objWebTextBox = new WebFloatBox();
+					objAComponent = new WebFloatBox();
 			      }else{
-					objWebTextBox = new WebTextBox();
+					objAComponent = new WebTextBox();
 			      }
-				objWebTextBox.Name = "Txt_CDF_" + objVContexts.getValue("CDF_CODE");
-				objWebTextBox.Length = objVContexts.getInteger("CDF_LENGTH");
-				objWebTextBox.Height = 1;
-				objWebTextBox.Decimal_Point = objVContexts.getInteger("DECIMAL_POINT");
-				objWebTextBox.STATUS_CODE = objVContexts.getValue("STATUS_CODE");
-				objWebTextBox.Compulsory = !objVContexts.getBoolean("COLUMN_NULLABLE");
+				objAComponent.Name = "Txt_CDF_" + objVContexts.getValue("CDF_CODE");
+				objAComponent.Length = objVContexts.getInteger("CDF_LENGTH");
+				objAComponent.Height = 1;
+				objAComponent.Decimal_Point = objVContexts.getInteger("DECIMAL_POINT");
+				objAComponent.STATUS_CODE = objVContexts.getValue("STATUS_CODE");
+				objAComponent.Compulsory = !objVContexts.getBoolean("COLUMN_NULLABLE");
 				if(objVContexts.getValue("LABEL_ID") != ""){
-					objWebTextBox.Caption = _Captions.Caption(UID_CODE, objVContexts.getValue("LABEL_ID"));
+					objAComponent.Caption = _Captions.Caption(UID_CODE, objVContexts.getValue("LABEL_ID"));
 			      }else{
-					objWebTextBox.Caption = objVContexts.getValue("CDF_NAME01");
+					objAComponent.Caption = objVContexts.getValue("CDF_NAME01");
 			      }
-				objWebTextBox.COLSPAN = 1;
-				objWebTextBox.ROWSPAN = 1;
-				objWebTextBox.Index = objVContexts.getInteger("ORDINAL");
-				objWebTextBox.NEW_LINE = true;
-				objWebTextBox.NEW_CELL = true;  
-				objWebTextBox.LINE_REVEAL = false;
-				_ZZCDFElect.Add(objWebTextBox);
-				oXForm.AddObject(objWebTextBox);
+				objAComponent.COLSPAN = 1;
+				objAComponent.ROWSPAN = 1;
+				objAComponent.Index = objVContexts.getInteger("ORDINAL");
+				objAComponent.NEW_LINE = true;
+				objAComponent.NEW_CELL = true;  
+				objAComponent.LINE_REVEAL = false;
+				_ZZCDFElect.Add(objAComponent);
+				oXForm.AddObject(objAComponent);
 			}
 			if (_DocsPermission.AccessRight(UID_CODE,_ZZLOGON_ID, "SECURITY_CODE")){ 
 				objVENITEM_USECURITY_CODE1.NEW_LINE = true;
@@ -739,23 +739,23 @@ namespace Ixlelin.UserPanel{
 			if (_WebCellsPanel.USQL_CODE != ""){
 				_WebCellsPanel.AddSimpleWhereClause("VENITEM","VEN_CODE", objWebPanels["UID02113A" , "XVEN_CODE"]);
 				if (_WebOption.Text != "" && _WebLookup.Text != ""){
-					string xx = "";
-					xx += ";VENITEM.VEN_CODE";
-					xx += ";VENITEM.ITEM_NO";
-					xx += ";VENITEM.UOM_CODE";
-					xx += ";VENITEM.VEN_ITEM_NO";
-					xx += ";VENITEM.VEN_ITEM_NAME01";
-					xx += ";VENITEM.UOM_PUX";
-					xx += ";VENITEM.VEN_ITEM_NAME02";
-					xx += ";VENITEM.VQT_NO";
-					xx += ";VENITEM.VQT_DT";
-					xx += ";VENITEM.VQT_CCY_CODE";
-					xx += ";VENITEM.VEN_RMKS";
+					string cColumns = "";
+					cColumns += ";VENITEM.VEN_CODE";
+					cColumns += ";VENITEM.ITEM_NO";
+					cColumns += ";VENITEM.UOM_CODE";
+					cColumns += ";VENITEM.VEN_ITEM_NO";
+					cColumns += ";VENITEM.VEN_ITEM_NAME01";
+					cColumns += ";VENITEM.UOM_PUX";
+					cColumns += ";VENITEM.VEN_ITEM_NAME02";
+					cColumns += ";VENITEM.VQT_NO";
+					cColumns += ";VENITEM.VQT_DT";
+					cColumns += ";VENITEM.VQT_CCY_CODE";
+					cColumns += ";VENITEM.VEN_RMKS";
 					ZZTrace.Error(ZFILE_NAME, "lookup_xxxxxx"+_WebOption.Text);
 					if (_WebOption.Text.IndexOf(";") >= 0){
 						_WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN" , _WebOption.Text , _WebLookup.Text);
 					  }else if (_WebOption.Text == "ZZLOOKUP_ANY_COLUMN"){
-						_WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN" , xx , _WebLookup.Text);
+						_WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN" , cColumns , _WebLookup.Text);
 					  }else{
 						_WebCellsPanel.AddXWhereClause("" , _WebOption.Text , _WebLookup.Text);
 					  }
