@@ -264,7 +264,6 @@ namespace Ixlelin.UserPanel
             _UID02113BV.OnInit(objHttpContext);
 
             base.DbName = _UID02113BV.DbName;
-            base.DbName = _UID02113BV.DbName;
             base.ZZEventArgs = _UID02113BV.ZZEventArgs;
             base.ZZVIEW_STATUS_CODE = _UID02113BV.ZZVIEW_STATUS_CODE;
 
